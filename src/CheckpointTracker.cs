@@ -32,7 +32,7 @@ public class CheckpointTracker : MonoBehaviour
 
 	public Texture showtex;
 
-	public virtual void start()
+	public virtual void Start()
 	{
 		points = false;
 		timer = 0;

@@ -30,7 +30,7 @@ public class ParkingTracker : MonoBehaviour
 
 	public Texture Timeadded_tex;
 
-	public virtual void start()
+	public virtual void Start()
 	{
 		Timeadded_tex = (Texture)Resources.Load("addedtime", typeof(Texture));
 		cleartime.timeadded_bool = false;

@@ -9,7 +9,7 @@ public class bonus : MonoBehaviour
 	[NonSerialized]
 	public static int bonuscount;
 
-	public virtual void start()
+	public virtual void Start()
 	{
 	}
 

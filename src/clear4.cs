@@ -9,7 +9,7 @@ public class clear4 : MonoBehaviour
 	[NonSerialized]
 	public static int checkpointcount;
 
-	public virtual void start()
+	public virtual void Start()
 	{
 		checkpointcount = 0;
 	}

@@ -12,7 +12,7 @@ public class cleartime : MonoBehaviour
 	[NonSerialized]
 	public static bool timeadded_bool;
 
-	public virtual void start()
+	public virtual void Start()
 	{
 		timeadded_bool = false;
 	}

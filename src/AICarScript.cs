@@ -101,10 +101,10 @@ public class AICarScript : MonoBehaviour
 	public virtual void EngineSound()
 	{
 		int index = 0;
-		while (index < gearRatio.Length)
+		while (index < gearRatio.Length - 1)
 		{
 			// gearRatio must be in ascending order. index ends at the first ratio that is above
-			// currentSpeed.
+			// currentSpeed, or at the last ratio, whose band goes on past it.
 			if (!(gearRatio[index] <= currentSpeed))
 			{
 				break;

@@ -122,13 +122,14 @@ public class animation : MonoBehaviour
 				animation.Play("flip", PlayMode.StopAll);
 			}
 		}
-		// While crashed, the driving controls are looked up by tag and hidden.
+		// While crashed, the driving controls are looked up by tag and hidden. A hidden object is no
+		// longer found by its tag, so each one found is kept.
 		if (PlayerPrefs.GetString("crashed") == "true")
 		{
-			acelerator = GameObject.FindGameObjectWithTag("acelerator");
-			reverse = GameObject.FindGameObjectWithTag("reverse");
-			right = GameObject.FindGameObjectWithTag("right");
-			left = GameObject.FindGameObjectWithTag("left");
+			acelerator ??= GameObject.FindGameObjectWithTag("acelerator");
+			reverse ??= GameObject.FindGameObjectWithTag("reverse");
+			right ??= GameObject.FindGameObjectWithTag("right");
+			left ??= GameObject.FindGameObjectWithTag("left");
 			acelerator.SetActive(false);
 			reverse.SetActive(false);
 			right.SetActive(false);
@@ -139,14 +140,14 @@ public class animation : MonoBehaviour
 		if (PlayerPrefs.GetString("clear") == "true")
 		{
 			victory.SetActive(true);
-			acelerator = GameObject.FindGameObjectWithTag("acelerator");
-			reverse = GameObject.FindGameObjectWithTag("reverse");
-			right = GameObject.FindGameObjectWithTag("right");
-			left = GameObject.FindGameObjectWithTag("left");
-			simple = GameObject.FindGameObjectWithTag("simple");
+			acelerator ??= GameObject.FindGameObjectWithTag("acelerator");
+			reverse ??= GameObject.FindGameObjectWithTag("reverse");
+			right ??= GameObject.FindGameObjectWithTag("right");
+			left ??= GameObject.FindGameObjectWithTag("left");
+			simple ??= GameObject.FindGameObjectWithTag("simple");
 			animated = GameObject.FindGameObjectWithTag("animated");
-			watereffect = GameObject.FindGameObjectWithTag("watereffect");
-			navigation1 = GameObject.FindGameObjectWithTag("navigation");
+			watereffect ??= GameObject.FindGameObjectWithTag("watereffect");
+			navigation1 ??= GameObject.FindGameObjectWithTag("navigation");
 			acelerator.SetActive(false);
 			reverse.SetActive(false);
 			right.SetActive(false);

@@ -11,6 +11,7 @@ public class bonus : MonoBehaviour
 
 	public virtual void Start()
 	{
+		bonuscount = 0;
 	}
 
 	public virtual void OnTriggerEnter(Collider colision)

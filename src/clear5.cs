@@ -11,6 +11,7 @@ public class clear5 : MonoBehaviour
 
 	public virtual void Start()
 	{
+		checkpointcount = 0;
 	}
 
 	public virtual void OnTriggerEnter(Collider colision)

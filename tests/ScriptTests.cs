@@ -53,6 +53,12 @@ public class ScriptTests
 		first.AddComponent<clear1>().checkpoint = Make("marker 1");
 		GameObject second = Make("gate 2");
 		second.AddComponent<clear1>().checkpoint = Make("marker 2");
+		clear5.checkpointcount = 10;
+		GameObject[] replayed = Enumerable.Range(0, 10).Select(i => Make("clear5 gate " + i)).ToArray();
+		foreach (GameObject gate in replayed)
+		{
+			gate.AddComponent<clear5>().checkpoint = Make("clear5 marker");
+		}
 		Scene.Frame(0.1f);
 
 		first.SendMessage("OnTriggerEnter", Make("rock").AddComponent<Collider>());
@@ -70,6 +76,13 @@ public class ScriptTests
 
 		second.SendMessage("OnTriggerEnter", hull);
 		Assert.Equal(20, CarMain1.score);
+		Assert.Equal("true", PlayerPrefs.GetString("checkpoints"));
+
+		PlayerPrefs.SetString("checkpoints", "");
+		foreach (GameObject gate in replayed)
+		{
+			gate.SendMessage("OnTriggerEnter", hull);
+		}
 		Assert.Equal("true", PlayerPrefs.GetString("checkpoints"));
 	}
 
@@ -100,6 +113,7 @@ public class ScriptTests
 		pickup.AddComponent<bonus>().pickupObject = Make("clock");
 		GameObject coinObject = Make("coin");
 		coinObject.AddComponent<coin>();
+		bonus.bonuscount = 10;
 		Scene.Frame(0.1f);
 
 		for (int i = 0; i < 10; i++)
@@ -207,8 +221,10 @@ public class ScriptTests
 		Assert.All(controls, tag => Assert.Null(GameObject.FindWithTag(tag)));
 	}
 
-	[Fact]
-	public void ClearShowsVictoryAndHidesTheControlsAndScenery()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void ClearShowsVictoryAndHidesTheControlsAndScenery(bool crashedFirst)
 	{
 		boat.AddComponent<Animation>();
 		animation effects = boat.AddComponent<animation>();
@@ -218,6 +234,11 @@ public class ScriptTests
 		foreach (string tag in hidden.Append("animated"))
 		{
 			Make(tag, tag);
+		}
+		if (crashedFirst)
+		{
+			PlayerPrefs.SetString("crashed", "true");
+			Frames(2, 0.1f);
 		}
 		PlayerPrefs.SetString("clear", "true");
 
@@ -282,6 +303,9 @@ public class ScriptTests
 		Scene.Frame(0.1f);
 		Assert.Equal(0f, car.wheelRL.motorTorque);
 		Assert.Equal(10f, car.wheelRL.brakeTorque);
+		wheels[2].rpm = 2500f;
+		Scene.Frame(0.1f);
+		Assert.Equal(2.167f, engine.pitch, 3);
 
 		finish.SendMessage("OnTriggerEnter", bodyCollider);
 		Scene.Frame(0.1f);

@@ -81,7 +81,7 @@ public class AICarScript : MonoBehaviour
 	{
 		// GetComponentsInChildren also returns pathGroup's own Transform, so that Transform is the
 		// first waypoint.
-		UnityScript.Lang.Array array = (UnityScript.Lang.Array)(System.Array)pathGroup.GetComponentsInChildren(typeof(Transform));
+		UnityScript.Lang.Array array = pathGroup.GetComponentsInChildren(typeof(Transform));
 		path = new UnityScript.Lang.Array();
 		Transform pathNode;
 		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(array);
@@ -113,7 +113,7 @@ public class AICarScript : MonoBehaviour
 		}
 		float lowerRatio = 0f;
 		float upperRatio = 0f;
-		lowerRatio = ((index != 0) ? ((float)gearRatio[index - 1]) : 0f);
+		lowerRatio = ((index != 0) ? gearRatio[index - 1] : 0f);
 		upperRatio = gearRatio[index];
 		// Pitch rises from 1 to 2 across each band. With ratios {20,50} and speed 35, index is 1,
 		// so pitch = (35-20)/(50-20)+1 = 1.5.
@@ -182,7 +182,7 @@ public class AICarScript : MonoBehaviour
 	{
 		// For example, radius 0.5 at 500 rpm gives 6·0.5·500·60/1000 = 90, which is compared
 		// against topSpeed.
-		currentSpeed = 6f * (float)wheelRL.radius * wheelRL.rpm * 60f / 1000f;
+		currentSpeed = 6f * wheelRL.radius * wheelRL.rpm * 60f / 1000f;
 		currentSpeed = Mathf.Round(currentSpeed);
 		// While inSector is set, neither branch runs and the torques keep their last values.
 		if (!(currentSpeed > topSpeed) && !inSector)

@@ -107,11 +107,11 @@ public class CheckpointTracker : MonoBehaviour
 	{
 		if (points)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.2f, (float)Screen.width * 0.3f, (float)Screen.height * 0.1f), showtex);
+			GUI.DrawTexture(new Rect(Screen.width * 0.35f, Screen.height * 0.2f, Screen.width * 0.3f, Screen.height * 0.1f), showtex);
 		}
 		// Same bar as ParkingTracker, but drawn near the top of the screen: full width at 12 s,
 		// one third at 4 s.
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.01f, (float)Screen.width * timer / 12, (float)Screen.height * 0.1f), load);
+		GUI.DrawTexture(new Rect(Screen.width * 0.3f, Screen.height * 0.01f, Screen.width * timer / 12, Screen.height * 0.1f), load);
 	}
 
 	public virtual void deactive()

@@ -100,10 +100,10 @@ public class ParkingTracker : MonoBehaviour
 		if (cleartime.timeadded_bool)
 		{
 			print("time addeeddd bool");
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.38f, (float)Screen.height * 0.12f, (float)Screen.width * 0.23f, (float)Screen.height * 0.1f), Timeadded_tex);
+			GUI.DrawTexture(new Rect(Screen.width * 0.38f, Screen.height * 0.12f, Screen.width * 0.23f, Screen.height * 0.1f), Timeadded_tex);
 		}
 		// Bar width grows with timer. For example, on a 1200 px wide screen it is 400 px at 4 s,
 		// which is one third of the screen.
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.2f, (float)Screen.width * timer / 12, (float)Screen.height * 0.1f), load);
+		GUI.DrawTexture(new Rect(Screen.width * 0.3f, Screen.height * 0.2f, Screen.width * timer / 12, Screen.height * 0.1f), load);
 	}
 }

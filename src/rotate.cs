@@ -35,7 +35,7 @@ public class rotate : MonoBehaviour
 		pivotPoint = new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
 		GUIUtility.RotateAroundPivot(0f - rotAngle, pivotPoint);
 		// The icon is 10% of screen width by 19.4% of height, centred on the pivot.
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) - Screen.width * 0.1f * 0.5f, (float)(Screen.height / 2) - Screen.height * 0.194f * 0.5f, Screen.width * 0.1f, Screen.height * 0.194f), load);
+		GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width * 0.1f * 0.5f, Screen.height / 2 - Screen.height * 0.194f * 0.5f, Screen.width * 0.1f, Screen.height * 0.194f), load);
 	}
 
 	public virtual void Main()

@@ -111,10 +111,8 @@ public class AICarScript : MonoBehaviour
 			}
 			index++;
 		}
-		float lowerRatio = 0f;
-		float upperRatio = 0f;
-		lowerRatio = ((index != 0) ? gearRatio[index - 1] : 0f);
-		upperRatio = gearRatio[index];
+		float lowerRatio = (index != 0) ? gearRatio[index - 1] : 0f;
+		float upperRatio = gearRatio[index];
 		// Pitch rises from 1 to 2 across each band. With ratios {20,50} and speed 35, index is 1,
 		// so pitch = (35-20)/(50-20)+1 = 1.5.
 		float pitch = (currentSpeed - lowerRatio) / (upperRatio - lowerRatio) + 1f;
@@ -160,7 +158,7 @@ public class AICarScript : MonoBehaviour
 	public virtual void GetSteer()
 	{
 		Transform target = path[currentPathObj] as Transform;
-		Vector3 relativeTarget = base.transform.InverseTransformPoint(new Vector3(target.position.x, target.position.y, target.position.z));
+		Vector3 relativeTarget = base.transform.InverseTransformPoint(target.position);
 		// x/magnitude is the sideways share of the direction to the target, so steer stays within
 		// ±maxSteer. A target 10 right and 10 ahead with maxSteer 15 gives about 10.6°.
 		float steer = maxSteer * (relativeTarget.x / relativeTarget.magnitude);

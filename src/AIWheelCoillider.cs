@@ -16,12 +16,11 @@ public class AIWheelCoillider : MonoBehaviour
 		// rpm/60·360 gives degrees per second. At 120 rpm and a 0.02 s frame, the wheel turns
 		// 14.4°.
 		base.transform.Rotate(myWheelCollider.rpm / 60f * 360f * Time.deltaTime, 0f, 0f);
-		RaycastHit hit = default(RaycastHit);
-		float steerY = myWheelCollider.steerAngle - base.transform.localEulerAngles.z;
+		RaycastHit hit;
 		Vector3 localEulerAngles = base.transform.localEulerAngles;
-		localEulerAngles.y = steerY;
+		localEulerAngles.y = myWheelCollider.steerAngle - localEulerAngles.z;
 		base.transform.localEulerAngles = localEulerAngles;
-		Vector3 wheelPosition = default(Vector3);
+		Vector3 wheelPosition;
 		// The ray reaches the wheel's lowest point. On a hit the centre sits one radius above the
 		// ground, otherwise the wheel hangs at full suspension extension.
 		if (Physics.Raycast(myWheelCollider.transform.position, -myWheelCollider.transform.up, out hit, myWheelCollider.radius + myWheelCollider.suspensionDistance))

@@ -19,7 +19,7 @@ public class PeriodicMover : MonoBehaviour
 	public virtual void Update()
 	{
 		time += Time.deltaTime;
-		seconds = (int)(time / 1f);
+		seconds = (int)time;
 		// Moves only in whole seconds divisible by 3 (0-1, 3-4, 6-7), at 2 units per second.
 		if (seconds % 3 == 0)
 		{

@@ -19,7 +19,7 @@ public class SpinningMover : MonoBehaviour
 	public virtual void Update()
 	{
 		time += Time.deltaTime;
-		seconds = (int)(time / 1f);
+		seconds = (int)time;
 		// 2 units per second forward while turning 30 degrees per second traces a circle, one lap
 		// every 12 seconds.
 		transform.Translate(0f, 0f, Time.deltaTime * 2f);

@@ -73,7 +73,7 @@ public class AICarScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		 base.rigidbody.centerOfMass = centerOfMass;
+		base.rigidbody.centerOfMass = centerOfMass;
 		GetPath();
 	}
 
@@ -105,7 +105,7 @@ public class AICarScript : MonoBehaviour
 		{
 			// gearRatio must be in ascending order. index ends at the first ratio that is above
 			// currentSpeed, or at the last ratio, whose band goes on past it.
-			if (!(gearRatio[index] <= currentSpeed))
+			if (gearRatio[index] > currentSpeed)
 			{
 				break;
 			}
@@ -116,7 +116,7 @@ public class AICarScript : MonoBehaviour
 		// Pitch rises from 1 to 2 across each band. With ratios {20,50} and speed 35, index is 1,
 		// so pitch = (35-20)/(50-20)+1 = 1.5.
 		float pitch = (currentSpeed - lowerRatio) / (upperRatio - lowerRatio) + 1f;
-		 base.audio.pitch = pitch;
+		base.audio.pitch = pitch;
 	}
 
 	public virtual void Update()
@@ -166,7 +166,7 @@ public class AICarScript : MonoBehaviour
 		wheelFR.steerAngle = steer;
 		// A waypoint within distFromPath counts as reached. Wrapping the index to 0 makes the path
 		// loop.
-		if (!(relativeTarget.magnitude > distFromPath))
+		if (relativeTarget.magnitude <= distFromPath)
 		{
 			currentPathObj++;
 		}
@@ -183,7 +183,7 @@ public class AICarScript : MonoBehaviour
 		currentSpeed = 6f * wheelRL.radius * wheelRL.rpm * 60f / 1000f;
 		currentSpeed = Mathf.Round(currentSpeed);
 		// While inSector is set, neither branch runs and the torques keep their last values.
-		if (!(currentSpeed > topSpeed) && !inSector)
+		if (currentSpeed <= topSpeed && !inSector)
 		{
 			wheelRL.motorTorque = maxTorque;
 			wheelRR.motorTorque = maxTorque;

@@ -42,7 +42,7 @@ public class CheckpointTracker : MonoBehaviour
 	{
 		// Runs before the timer update, so the same frame resets timer to 0 and success fires once
 		// per parking.
-		if (!(timer <= 4))
+		if (timer > 4)
 		{
 			PlayerPrefs.SetString("clear", "true");
 			CarMain1.totalparking++;

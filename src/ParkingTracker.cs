@@ -41,7 +41,7 @@ public class ParkingTracker : MonoBehaviour
 	{
 		// This check runs before the timer update, so success fires only once. Parked is cleared
 		// here, and the branch below resets timer to 0 in the same frame.
-		if (!(timer <= 4))
+		if (timer > 4)
 		{
 			CarMain1.totalparking++;
 			PlayerPrefs.SetInt("successsound", 1);

@@ -18,7 +18,7 @@ public class rotate : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!(rotAngle < 360f))
+		if (rotAngle >= 360f)
 		{
 			rotAngle = 0f;
 		}
@@ -33,7 +33,7 @@ public class rotate : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		pivotPoint = new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
-		GUIUtility.RotateAroundPivot(0f - rotAngle, pivotPoint);
+		GUIUtility.RotateAroundPivot(-rotAngle, pivotPoint);
 		// The icon is 10% of screen width by 19.4% of height, centred on the pivot.
 		GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width * 0.1f * 0.5f, Screen.height / 2 - Screen.height * 0.194f * 0.5f, Screen.width * 0.1f, Screen.height * 0.194f), load);
 	}

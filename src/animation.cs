@@ -26,7 +26,7 @@ public class animation : MonoBehaviour
 
 	private bool greater;
 
-	private bool main;
+	private bool canPickSlide;
 
 	public GameObject victory;
 
@@ -35,11 +35,11 @@ public class animation : MonoBehaviour
 	private GameObject watereffect;
 
 	/// <summary>
-	/// main allows a single pick of less or greater; the first crashed frame sets it false.
+	/// canPickSlide allows a single pick of less or greater; the first crashed frame sets it false.
 	/// </summary>
 	public virtual void Start()
 	{
-		main = true;
+		canPickSlide = true;
 	}
 
 	public virtual void Update()
@@ -56,39 +56,39 @@ public class animation : MonoBehaviour
 			}
 			// Speed at the moment of the crash picks the slide: 30 or more gives the fast one,
 			// below 30 the slow one.
-			if (main && PlayerPrefs.GetString("crashed") == "true")
+			if (canPickSlide && PlayerPrefs.GetString("crashed") == "true")
 			{
 				if (CarMain1.speedcount >= 30)
 				{
 					less = false;
 					greater = true;
-					main = false;
+					canPickSlide = false;
 				}
 				if (CarMain1.speedcount < 30)
 				{
 					less = true;
 					greater = false;
-					main = false;
+					canPickSlide = false;
 				}
 			}
 		}
 		if (CarMain1.reverse_bool)
 		{
 			splash.SetActive(false);
-			if (main && PlayerPrefs.GetString("crashed") == "true")
+			if (canPickSlide && PlayerPrefs.GetString("crashed") == "true")
 			{
 				// In reverse the cut-off drops to 13.
 				if (CarMain1.speedcount >= 13)
 				{
 					less = false;
 					greater = true;
-					main = false;
+					canPickSlide = false;
 				}
 				if (CarMain1.speedcount < 13)
 				{
 					less = true;
 					greater = false;
-					main = false;
+					canPickSlide = false;
 				}
 			}
 		}
